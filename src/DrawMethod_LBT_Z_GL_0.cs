@@ -56,14 +56,14 @@ namespace DrawMethod_LBT_Z_GL_0
                 //创建底剖面
                 Point[] g1arr = {new Point (-A2, GLL2 - GLL1, -(A2 - B2) * Math.Tan(angle1)),
                      new Point (-A2, GLL2 - GLL1, -(A2 - B2) * Math.Tan(angle1) - 层高 / Math.Cos(angle1)),
-                     new Point (-A2+GLW2, GLL2 - GLL1, -(A2 - B2 - GLW2) * Math.Tan(angle1) - 层高 / Math.Cos(angle1)),
-                     new Point (-A2+GLW2, GLL2 - GLL1, -(A2 - B2 - GLW2) * Math.Tan(angle1))
+                     new Point (-A2+X2, GLL2 - GLL1, -(A2 - B2 - X2) * Math.Tan(angle1) - 层高 / Math.Cos(angle1)),
+                     new Point (-A2+X2, GLL2 - GLL1, -(A2 - B2 - X2) * Math.Tan(angle1))
                 };
 
                 Point[] g2arr = {new Point (-A1, GLL2, -(A1 - B1) * Math.Tan(angle2)),
                      new Point (-A1, GLL2, -(A1 - B1) * Math.Tan(angle2) - 层高 / Math.Cos(angle2)),
-                     new Point (-A1+GLW2, GLL2, -(A1 - B1 - GLW2) * Math.Tan(angle2) - 层高 / Math.Cos(angle2)),
-                     new Point (-A1+GLW2, GLL2, -(A1 - B1 - GLW2) * Math.Tan(angle2))
+                     new Point (-A1+X2, GLL2, -(A1 - B1 - X2) * Math.Tan(angle2) - 层高 / Math.Cos(angle2)),
+                     new Point (-A1+X2, GLL2, -(A1 - B1 - X2) * Math.Tan(angle2))
                 };
 
                 ulong g1Id = CCreateObject.CreatePline(ref g1arr[0], g1arr.Length, true);

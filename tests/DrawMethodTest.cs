@@ -19,14 +19,15 @@ public class DrawMethodTest
             },
             new List<ulong>());
 
-        // Worked out by hand from the formulas: profile at y = GLL2 - GLL1, then at y = GLL2,
+        // Worked out by hand from the formulas: profile at y = GLL2 - GLL1, then at y = GLL2, each
+        // GLW2 / sin 60° wide along x (the slanted width),
         // rotated by 0.5 + 60° - 90° about Z and moved to (100, 200, 5).
         double[,] expected =
         {
             { 92.9321, 194.1652, 4.4910 }, { 92.9321, 194.1652, 3.9833 },
-            { 94.9316, 194.1180, 4.3359 }, { 94.9316, 194.1180, 4.8436 },
+            { 95.2409, 194.1107, 4.3905 }, { 95.2409, 194.1107, 4.8982 },
             { 98.9400, 204.0261, 4.4910 }, { 98.9400, 204.0261, 3.9833 },
-            { 100.9395, 203.9789, 4.3359 }, { 100.9395, 203.9789, 4.8436 },
+            { 101.2488, 203.9716, 4.3905 }, { 101.2488, 203.9716, 4.8982 },
         };
         var solid = CCreateObject.Objects.Values.Single();
         Assert.Equal(8, solid.Points.Length);
