@@ -44,8 +44,6 @@ namespace DrawMethod_LBT_Z_GL_0
                 double B1 = X - GLL2 * Math.Tan(Math.PI / 2 - 地头边线角);
                 double B2 = X + (GLL1 - GLL2) * Math.Tan(Math.PI / 2 - 地头边线角);
 
-                double angle1 = 底板俯仰角;
-                double angle2 = 底板俯仰角;
                 //插入坐标
                 double X0 = d["x"];
                 double Y0 = d["y"];
@@ -54,16 +52,16 @@ namespace DrawMethod_LBT_Z_GL_0
                 double X角度 = d["北偏角"] + 地头边线角 - Math.PI / 2;
 
                 //创建底剖面
-                Point[] g1arr = {new Point (-A2, GLL2 - GLL1, -(A2 - B2) * Math.Tan(angle1)),
-                     new Point (-A2, GLL2 - GLL1, -(A2 - B2) * Math.Tan(angle1) - 层高 / Math.Cos(angle1)),
-                     new Point (-A2+X2, GLL2 - GLL1, -(A2 - B2 - X2) * Math.Tan(angle1) - 层高 / Math.Cos(angle1)),
-                     new Point (-A2+X2, GLL2 - GLL1, -(A2 - B2 - X2) * Math.Tan(angle1))
+                Point[] g1arr = {new Point (-A2, GLL2 - GLL1, -(A2 - B2) * Math.Tan(底板俯仰角)),
+                     new Point (-A2, GLL2 - GLL1, -(A2 - B2) * Math.Tan(底板俯仰角) - 层高 / Math.Cos(底板俯仰角)),
+                     new Point (-A2+X2, GLL2 - GLL1, -(A2 - B2 - X2) * Math.Tan(底板俯仰角) - 层高 / Math.Cos(底板俯仰角)),
+                     new Point (-A2+X2, GLL2 - GLL1, -(A2 - B2 - X2) * Math.Tan(底板俯仰角))
                 };
 
-                Point[] g2arr = {new Point (-A1, GLL2, -(A1 - B1) * Math.Tan(angle2)),
-                     new Point (-A1, GLL2, -(A1 - B1) * Math.Tan(angle2) - 层高 / Math.Cos(angle2)),
-                     new Point (-A1+X2, GLL2, -(A1 - B1 - X2) * Math.Tan(angle2) - 层高 / Math.Cos(angle2)),
-                     new Point (-A1+X2, GLL2, -(A1 - B1 - X2) * Math.Tan(angle2))
+                Point[] g2arr = {new Point (-A1, GLL2, -(A1 - B1) * Math.Tan(底板俯仰角)),
+                     new Point (-A1, GLL2, -(A1 - B1) * Math.Tan(底板俯仰角) - 层高 / Math.Cos(底板俯仰角)),
+                     new Point (-A1+X2, GLL2, -(A1 - B1 - X2) * Math.Tan(底板俯仰角) - 层高 / Math.Cos(底板俯仰角)),
+                     new Point (-A1+X2, GLL2, -(A1 - B1 - X2) * Math.Tan(底板俯仰角))
                 };
 
                 ulong g1Id = CCreateObject.CreatePline(ref g1arr[0], g1arr.Length, true);
